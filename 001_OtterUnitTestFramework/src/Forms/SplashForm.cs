@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace OtterUnitTestFramework.Forms
+{
+    public partial class SplashForm : Form
+    {
+        public SplashForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
