@@ -139,16 +139,14 @@ namespace OtterUnitTestFramework.Public
         //Asserts both references are not equal; if not, then an exception is thrown with the errorMessage information
         public static void AreReferencesNotEqual(object firstElement, object secondElement, string errorMessage)
         {
-            // The null messages name AreReferencesEqual although they come from
-            // AreReferencesNotEqual.
             if (firstElement == null)
             {
-                throw new AssertionException(FormatMessage("The first element entered as the Assert.AreReferencesEqual(<parameters>) method's parameter is null thus the evaluation has failed", errorMessage));
+                throw new AssertionException(FormatMessage("The first element entered as the Assert.AreReferencesNotEqual(<parameters>) method's parameter is null thus the evaluation has failed", errorMessage));
             }
 
             if (secondElement == null)
             {
-                throw new AssertionException(FormatMessage("The second element entered as the Assert.AreReferencesEqual(<parameters>) method's parameter is null thus the evaluation has failed", errorMessage));
+                throw new AssertionException(FormatMessage("The second element entered as the Assert.AreReferencesNotEqual(<parameters>) method's parameter is null thus the evaluation has failed", errorMessage));
             }
 
             // No type check here: objects of different types always pass.
@@ -187,9 +185,8 @@ namespace OtterUnitTestFramework.Public
         }
 
         //Asserts the expectedGreater is greater than the expectedLess; if not, then an exception is thrown indicating the test of IsGreater failed
-        public void IsGreater(IComparable expectedGreater, IComparable expectedLess)
+        public static void IsGreater(IComparable expectedGreater, IComparable expectedLess)
         {
-            // This overload is an instance method, so it needs an Assert instance to call.
             Assert.IsGreater(expectedGreater, expectedLess, string.Empty);
         }
 
@@ -242,8 +239,7 @@ namespace OtterUnitTestFramework.Public
         {
             if (expression != null)
             {
-                // The message text names IsNotNull although it comes from IsNull.
-                throw new AssertionException(FormatMessage("The Assert.IsNotNull(<parameters>) has failed. The evaluated expression is not null.", errorMessage));
+                throw new AssertionException(FormatMessage("The Assert.IsNull(<parameters>) has failed. The evaluated expression is not null.", errorMessage));
             }
         }
 
