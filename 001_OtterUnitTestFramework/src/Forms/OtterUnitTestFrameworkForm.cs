@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using OtterUnitTestFramework.DataStruct;
 using OtterUnitTestFramework.Exceptions;
-using OtterUnitTestFramework.Kernel;
 using OtterUnitTestFramework.Public.Test;
 using OtterUnitTestFramework.Public;
 using System.Reflection;
