@@ -175,7 +175,7 @@ namespace OtterUnitTestFramework.Tests
                 Gui.Click(runner, "BtnInitalizeTest_Click");
                 log = Gui.Log(runner);
             }, new Ordered());
-            CollectionAssert.AreEqual(new[] { "StartUp", "TestCaseRecords", "TearDown", "StartUp" }, Ordered.Calls);
+            CollectionAssert.AreEqual(new[] { "StartUp", "TestCaseRecords", "TearDown", "StartUp", "TearDown" }, Ordered.Calls);
             StringAssert.Contains("Test test of the method TestCaseRecords has passed!", log);
             StringAssert.Contains("The test of the method TestCaseFails has failed. The error is: \nPlace where it has occured: OtterUnitTestFramework\n Error Message: not true - The Assert.IsTrue(<parameters>) has failed. The evaluated expression is false.\n Stack Trace: ", log);
             StringAssert.Contains("Successful Tests: 1\n Failed Tests: 1", Gui.Boxes[0]);

@@ -472,9 +472,15 @@ namespace OtterUnitTestFramework.Forms
             //All Methods in the TestCaseTemplate classes need the StartUp and TearDown method execution.
             testCaseTemplate.StartUp();
             // The test method is called on the registered instance itself, so state set by StartUp
-            // is seen by the test. TearDown is skipped if the test throws.
-            method.Invoke(testCaseTemplate, new object[0]);
-            testCaseTemplate.TearDown();
+            // is seen by the test. TearDown runs even if the test throws.
+            try
+            {
+                method.Invoke(testCaseTemplate, new object[0]);
+            }
+            finally
+            {
+                testCaseTemplate.TearDown();
+            }
         }
 
         /// <summary>
