@@ -100,9 +100,6 @@ namespace OtterUnitTestFramework.Tests
             {
                 OtterUnitTestFrameworkApplication.GetInstance().ExecuteApplicationInAddin();
                 shown = Gui.Runner().Visible;
-                // Mono disables the open windows while the splash is shown modally, and its aborted
-                // thread never enables them again.
-                host.Enabled = true;
             });
             Assert.IsTrue(shown);
         }

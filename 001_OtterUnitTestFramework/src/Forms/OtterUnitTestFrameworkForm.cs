@@ -30,6 +30,7 @@ namespace OtterUnitTestFramework.Forms
         private DataGridView _dgvTests;
         private GroupBox _grpTestLog;
         private RichTextBox _rtbTests;
+        private SplashForm _splash;
 
         //Private variable declarations.
         private System.ComponentModel.IContainer components = null;
@@ -218,10 +219,11 @@ namespace OtterUnitTestFramework.Forms
 
             InitializeComponent();
             
-            // The constructor waits a fixed 3000 ms, then aborts the splash thread to close it.
+            // The constructor waits a fixed 3000 ms, then closes the splash on its own thread, which
+            // ends that thread's modal loop.
             // Form creation therefore always takes at least three seconds.
             System.Threading.Thread.Sleep(3000);
-            t.Abort();
+            _splash.Invoke(new MethodInvoker(_splash.Close));
 
         }
         #endregion
@@ -462,8 +464,8 @@ namespace OtterUnitTestFramework.Forms
 
         private void ShowSplash()
         {
-            SplashForm splash = new SplashForm();
-            splash.ShowDialog();
+            _splash = new SplashForm();
+            _splash.ShowDialog();
         }
 
         //Executes the specific method in the TestCaseTemplate.
