@@ -38,8 +38,7 @@ namespace OtterUnitTestFramework.DataStruct.Reflection
             foreach (MethodBase methodBase in match)
             {
                 ParameterInfo[] parms = methodBase.GetParameters();
-                // A null argument throws here, because ParametersMatch calls GetType on each
-                // argument.
+                // A null argument matches any parameter that is not a value type.
                 if (!ParametersMatch(parms, args)) continue;
                 // This is the very first method that matches, so return it!
                 return methodBase;
@@ -65,8 +64,8 @@ namespace OtterUnitTestFramework.DataStruct.Reflection
             foreach (FieldInfo field in match)
             {
                 // Exact type equality only: a string value never matches an object field. A null
-                // value throws on GetType.
-                if (field.FieldType == value.GetType()) return field;
+                // value matches the first field that is not a value type.
+                if (value == null ? !field.FieldType.IsValueType : field.FieldType == value.GetType()) return field;
             }
             return null;
         }
@@ -171,8 +170,8 @@ namespace OtterUnitTestFramework.DataStruct.Reflection
             for (int i = 0; i < a.Length; i++)
             {
                 // Compares runtime types for equality, so a derived argument never matches a base
-                // parameter.
-                if (a[i].ParameterType != b[i].GetType()) return false;
+                // parameter. A null argument has no runtime type and fits any reference type.
+                if (b[i] == null ? a[i].ParameterType.IsValueType : a[i].ParameterType != b[i].GetType()) return false;
             }
             return true;
         }
