@@ -492,15 +492,15 @@ namespace OtterUnitTestFramework.Forms
         /// </summary>
         private void ExecutetMethodExpectingException(TestCaseTemplate testCaseTemplate, MethodInfo method, Type[] expectedExceptionTypes)
         {
-            bool exceptionWasNotThrown = true;
-            bool exceptionIsOcurring = false;
+            bool exceptionWasThrown = true;
+            bool exceptionIsExpected = false;
             Type exceptionType = null;
             try
             {
                 ExecuteTestCaseTemplateMethod(method, testCaseTemplate);
-                // This line is reached only if the test did not throw. Despite its name, the flag
-                // is then false, and that is what triggers the failure below.
-                exceptionWasNotThrown = false;
+                // This line is reached only if the test did not throw; the flag is then false, and
+                // that is what triggers the failure below.
+                exceptionWasThrown = false;
             }
             catch (Exception ex)
             {
@@ -519,33 +519,33 @@ namespace OtterUnitTestFramework.Forms
                             // example, an ArgumentNullException gives Object, Exception,
                             // SystemException, ArgumentException and ArgumentNullException, so
                             // expecting ArgumentException matches.
-                            IList<Type> allTypes = RetrieveInheritedSubTypes(exceptionType);
+                            IList<Type> allTypes = RetrieveInheritedTypes(exceptionType);
                             if (allTypes != null && allTypes.Count > 0)
                             {
                                 foreach (Type currentType in allTypes)
                                 {
                                     if (expectedException.Equals(currentType))
                                     {
-                                        exceptionIsOcurring = true;
+                                        exceptionIsExpected = true;
                                         break;
                                     }
                                 }
                             }
-                            if(exceptionIsOcurring)
+                            if(exceptionIsExpected)
                             {
                                 break;
                             }
                             
                         }
                     }
-                    if (!exceptionIsOcurring)
+                    if (!exceptionIsExpected)
                     {
                         throw new AssertionException("The Test has failed. The thrown exception was not of the one entered elements in the ExpectedException tag.");
                     }
                 }
             }
 
-            if(!exceptionWasNotThrown)
+            if(!exceptionWasThrown)
             {
                 throw new AssertionException("The Test has failed. There was no thrown exception by the method Assert.DispatchException(Object, MethodInfo, Exception)");
             }
@@ -555,13 +555,13 @@ namespace OtterUnitTestFramework.Forms
         /// Walks up the BaseType chain recursively, so the list is ordered from the root type down
         /// to the given type. A null type gives an empty list.
         /// </summary>
-        private IList<Type> RetrieveInheritedSubTypes(Type type)
+        private IList<Type> RetrieveInheritedTypes(Type type)
         {
             IList<Type> types = null;
 
             if (type != null && type.BaseType != null)
             {
-                types = RetrieveInheritedSubTypes(type.BaseType);
+                types = RetrieveInheritedTypes(type.BaseType);
             }
 
             if (types == null)
