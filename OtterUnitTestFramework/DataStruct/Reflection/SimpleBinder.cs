@@ -135,10 +135,9 @@ namespace OtterUnitTestFramework.DataStruct.Reflection
             try
             {
                 //Try to convert the type value
-                object o = Convert.ChangeType(value, myChangeType);
                 // Convert.ChangeType ignores the culture argument here, so the current culture
                 // governs the conversion.
-                return o;
+                return Convert.ChangeType(value, myChangeType);
             }
             catch (InvalidCastException)
             {
@@ -160,18 +159,18 @@ namespace OtterUnitTestFramework.DataStruct.Reflection
         /// A helper function to check whether the passed-in set of arguments match
         /// up with the passed-in set of parameters
         /// </summary>
-        /// <param name="a">A list of parameters.</param>
-        /// <param name="b">A list of objects</param>
+        /// <param name="parameters">A list of parameters.</param>
+        /// <param name="args">A list of objects</param>
         /// <returns>True if the parameters and the objects match up.</returns>
-        private bool ParametersMatch(ParameterInfo[] a, object[] b)
+        private bool ParametersMatch(ParameterInfo[] parameters, object[] args)
         {
             // Differing counts fail before the loop, so the loop never indexes past either array.
-            if (a.Length != b.Length) return false;
-            for (int i = 0; i < a.Length; i++)
+            if (parameters.Length != args.Length) return false;
+            for (int i = 0; i < parameters.Length; i++)
             {
                 // Compares runtime types for equality, so a derived argument never matches a base
                 // parameter. A null argument has no runtime type and fits any reference type.
-                if (b[i] == null ? a[i].ParameterType.IsValueType : a[i].ParameterType != b[i].GetType()) return false;
+                if (args[i] == null ? parameters[i].ParameterType.IsValueType : parameters[i].ParameterType != args[i].GetType()) return false;
             }
             return true;
         }
@@ -180,16 +179,16 @@ namespace OtterUnitTestFramework.DataStruct.Reflection
         /// A helper function to check whether the passed-in set of parameters match up with the types
         /// parameters given.
         /// </summary>
-        /// <param name="a">A list of parameters.</param>
-        /// <param name="b">A list of types.</param>
+        /// <param name="parameters">A list of parameters.</param>
+        /// <param name="types">A list of types.</param>
         /// <returns>True if the parameters and the objects match up.</returns>
-        private bool ParametersMatch(ParameterInfo[] a, Type[] b)
+        private bool ParametersMatch(ParameterInfo[] parameters, Type[] types)
         {
             // Same count rule as the object overload, applied to declared types.
-            if (a.Length != b.Length) return false;
-            for (int i = 0; i < a.Length; i++)
+            if (parameters.Length != types.Length) return false;
+            for (int i = 0; i < parameters.Length; i++)
             {
-                if (a[i].ParameterType != b[i]) return false;
+                if (parameters[i].ParameterType != types[i]) return false;
             }
             return true;
         }
